@@ -34,9 +34,8 @@ public class ClassIniStorage
 			fs.Close();
 		}
 
-		// Lines are split on '\r' only, and Trim removes the '\n' that follows. A file using bare
-		// '\n' endings becomes one single line.
-		var arrLine = strdata.Split('\r');
+		// Lines are split on '\n', and Trim removes the '\r' of a "\r\n" ending.
+		var arrLine = strdata.Split('\n');
 
 		foreach (var lineSrc in arrLine)
 		{

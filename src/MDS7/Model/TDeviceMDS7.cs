@@ -1,20 +1,18 @@
 using MDS7.Lib;
 using MDS7.Model;
-using Basic.Utils;
 using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Threading.Tasks;
-using Basic.BrainWave.Model;
 
 namespace MDS7.Model
 {
     /// <summary>
     /// デバイスインスタンスです
     /// </summary>
-    public class TDeviceMDS7 : Basic.BrainWave.Model.IDeviceBase, IDisposable
+    public class TDeviceMDS7 : MDS7.Model.IDeviceBase, IDisposable
     {
         #region 通信駆動用メソッド
         /// <summary>
@@ -204,7 +202,7 @@ namespace MDS7.Model
         protected TConfigMDS7 _configMDS7;
         public void SetConfig(TConfigMDS7 configMDS7)
         {
-            _configMDS7 = Program.config.MDS7;
+            _configMDS7 = configMDS7;
         }
 
         /// <summary>

@@ -369,7 +369,7 @@ namespace MDS7.Model
                         }
                     }
                     // Set value of HighestBorderAlpha
-                    Add(stocker, SensNo.MDS_SYNC_ALPHA_HZ_CH1+_fftCh, _msecAdj, topA, 1 < topA);
+                    Add(stocker, SensNo.MDS_TOPFQ_BAND_CH1+_fftCh, _msecAdj, topA, 1 < topA);
 
                     // Store HighestBorderAlpha for Sync
                     if (_fftTopBandSync == topA) {
@@ -381,7 +381,7 @@ namespace MDS7.Model
                     if (0 >= avgCnt) break;
                     // Set value of AverageAlpha
                     var valA = avg / avgCnt;
-                    Add(stocker, SensNo.MDS_AVERAGE_ALPHA_CH1+_fftCh, _msecAdj, valA, true);
+                    Add(stocker, SensNo.MDS_AVG_BAND_CH1+_fftCh, _msecAdj, valA, true);
                 }
                 break;
             case 'E': /** Process EEG(a sensor, and b sensor) response data **/
@@ -406,7 +406,7 @@ namespace MDS7.Model
                             eegRingBuf[i][idxRingBuf] = n;
                             val = MicroVoltRateTable[_configMDS7.AmpGain];
                             val *= n;
-                            Add(stocker, SensNo.MDS_EEG_CH1+i, _msecAdj, val, true);
+                            Add(stocker, SensNo.MDS_RAWEEG_CH1+i, _msecAdj, val, true);
                         }
                     }
                     // The 128-sample ring holds both channels at the same index.
@@ -425,12 +425,12 @@ namespace MDS7.Model
                     // means 10.0 Hz.
                     n = (4 > n) ? 0 : n;
                     var hz = n / 10.0;
-                    Add(stocker, SensNo.MDS_FFT_TOPHZ_CH1+_fftCh, _msecAdj, hz, (0 < n));
+                    Add(stocker, SensNo.MDS_TOPFQ_HZ_CH1+_fftCh, _msecAdj, hz, (0 < n));
                     // Set AlphaWave and attenuated sync when Atten Hz is 7.8Hz or 10.0Hz
                     if (100 == n || 78 == n) {
-                        Add(stocker, SensNo.MDS_SYNC_ALPHA_HZ_CH1vsCH2+_fftCh, _msecAdj, hz, true);
+                        Add(stocker, SensNo.MDS_ATTEN_HZ_CH1+_fftCh, _msecAdj, hz, true);
                     } else {
-                        Add(stocker, SensNo.MDS_SYNC_ALPHA_HZ_CH1vsCH2+_fftCh, _msecAdj, 0, false);
+                        Add(stocker, SensNo.MDS_ATTEN_HZ_CH1+_fftCh, _msecAdj, 0, false);
                     }
                     break;
 				}
@@ -475,7 +475,7 @@ namespace MDS7.Model
                 var ch = _fftCh==1?0:1;
                 for ( var i = 1; i < RAW_FFT_COUNT; ++i) {
                     // Replicate Value of FFT ch1 if FFT ch2 is empty or vice versa
-                    Add(stocker, IndexOfFFT(ch, i), _msecAdj,
+                    Add(stocker, (SensNo)IndexOfFFT(ch, i), _msecAdj,
                         _fftSensVals[ch][i], true); 
                 }
                 // The attenuation sync is set only when both channels report the same peak of 7.8

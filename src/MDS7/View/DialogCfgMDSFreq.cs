@@ -1,4 +1,4 @@
-using MDS7.Extensions;
+using Extensions;
 using MDS7.Model;
 using System.Linq;
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using MDS7.Lib;
 using MDS7.Model;
-using MDS7.Extensions;
+using Extensions;
 
 namespace MDS7.View
 {
