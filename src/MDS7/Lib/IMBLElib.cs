@@ -441,6 +441,16 @@ namespace MDS7.Lib
 
         #region プライベートメソッド
         /// <summary>
+        /// 送信タスクの停止
+        /// </summary>
+        private void StopTask()
+        {
+            // DoWork wakes up, sees the flag and leaves its loop.
+            _enableTask = false;
+            _sendWaitHandle?.Set();
+        }
+
+        /// <summary>
         /// スレッド処理
         /// </summary>
         /// <param name="waitHandle"></param>

@@ -283,18 +283,18 @@ namespace MDS7.Model
 
                         cal = cmd[11];
                         _tophz[_fftCh] = cal;
-                        // Values below 4 are treated as 0, which disables the 7.8 Hz tick.
+                        // Values below 4 are treated as 0, which disables the top Hz tick.
                         cal = 4 > cal ? 0 : cal;
                         var f7_8Hz = cal / 10.0;
 
-                        //7.8Hz
-                        Add(stocker, (SensNo)((int)SensNo.MDS_FFT_07_8_CH1 + _fftCh), _msecAdj, f7_8Hz, 0 < cal);
+                        //Top Hz
+                        Add(stocker, (SensNo)((int)SensNo.MDS_TOPFQ_HZ_CH1 + _fftCh), _msecAdj, f7_8Hz, 0 < cal);
 
                         //注目波長
                         if (100 == cal || 78 == cal)
-                            Add(stocker, (SensNo)((int)SensNo.MDS_TOPFQ_HZ_CH1 + _fftCh), _msecAdj, f7_8Hz, true);
+                            Add(stocker, (SensNo)((int)SensNo.MDS_ATTEN_HZ_CH1 + _fftCh), _msecAdj, f7_8Hz, true);
                         else
-                            Add(stocker, (SensNo)((int)SensNo.MDS_TOPFQ_HZ_CH1 + _fftCh), _msecAdj, (double)0, false);
+                            Add(stocker, (SensNo)((int)SensNo.MDS_ATTEN_HZ_CH1 + _fftCh), _msecAdj, (double)0, false);
                     }
                     break;
 
