@@ -74,9 +74,7 @@ namespace MDS7.Model
 
             MDS7.SetDefault();
 
-            // This copies the array reference, not the values, so editing MDS7_CustomEq also edits
-            // MDS7.FFTEq.
-            MDS7_CustomEq = MDS7.FFTEq;
+            MDS7_CustomEq = (int[])MDS7.FFTEq.Clone();
 
         }
 

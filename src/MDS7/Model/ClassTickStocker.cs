@@ -155,11 +155,10 @@ namespace MDS7.Model
                 DicAdd(new ClassTickStackEEGHzColor("MDS_TOPFQ_HZ" + strCh, "最高値HZ", 0, 0x1B));
                 DicAdd(new ClassTickStackRangeColor("MDS_ATTEN_HZ" + strCh, "注目波長", 0, 270, items7_8Hz));
 
-                // SubCodes is still empty here, because it is filled only at the end, so this loop
-                // hides nothing but the delta series.
+                // The delta series starts hidden, with its 1-3 Hz sub-series.
                 var psdSeries = _dicData["MDS_FFT_DELTA" + strCh];
                 psdSeries.Visible = false;
-                foreach (var key in psdSeries.SubCodes)
+                foreach (var key in ColorEEGHz.GetSubCodes(psdSeries.Code))
                 {
                     _dicData[key].Visible = false;
                 }

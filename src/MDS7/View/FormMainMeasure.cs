@@ -261,7 +261,7 @@ namespace MDS7.View {
         // -------------------------------------------------------------------------------
         // 設定
         private void tsmiSetting_Click(object sender, EventArgs e) {
-            using (DialogCfgMeasure dlg = new DialogCfgMeasure()) {
+            using (DialogCfgMDSFreq dlg = new DialogCfgMDSFreq()) {
                 // The dialog edits _measure.Config in place. Its MDS7 part is then copied to the
                 // shared config, and the gain label is refreshed from it.
                 dlg.ExecDialog(_measure.Config);

@@ -316,8 +316,8 @@ namespace MDS7.View
 		{
 			_fftTicks = flg;
 			_frmMain.SetFFTGraphMode(flg
-				? FormMainMeasure.GraphMode.FFTTicks
-				: FormMainMeasure.GraphMode.NormalTicks);
+				? FormMainMeasure.GraphMode.eLine3DBand
+				: FormMainMeasure.GraphMode.eLine3D);
 			btnFFTTicks.Text = _fftTicks ? "帯域別" : "Hz別";
 		}
 		private void btnFFTTicks_Click(object sender, EventArgs e) => SetFFTTicks(!_fftTicks);
