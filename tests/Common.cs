@@ -14,3 +14,43 @@ namespace MDS7.Tests
         public void Dispose() { try { Directory.Delete(Path, true); } catch (Exception) { } }
     }
 }
+
+namespace MDS7.Tests
+{
+    using System.Diagnostics;
+    using System.Linq;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    public static class Ui
+    {
+        public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
+
+        /// <summary>Answers the next message box with the button that gives the result.</summary>
+        public static void Answer(DialogResult result)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+                {
+                    timer.Stop();
+                    box.DialogResult = result;
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Pumps messages until the condition holds, failing after the timeout.</summary>
+        public static void WaitUntil(Func<bool> condition, int msec = 10000)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!condition() && sw.ElapsedMilliseconds < msec)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Xunit.Assert.True(condition(), "timed out");
+        }
+    }
+}
