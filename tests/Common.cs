@@ -26,18 +26,30 @@ namespace MDS7.Tests
     {
         public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
 
-        /// <summary>Answers the next message box with the button that gives the result.</summary>
-        public static void Answer(DialogResult result)
+        /// <summary>Answers the next message box with the button that gives the result; the returned
+        /// function tells whether one was answered.</summary>
+        public static Func<bool> Answer(DialogResult result)
         {
+            bool answered = false;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
                 {
                     timer.Stop();
+                    answered = true;
                     box.DialogResult = result;
                 }
             };
+            timer.Start();
+            return () => answered;
+        }
+
+        /// <summary>Runs step on a timer, while a modal window runs, until it returns true.</summary>
+        public static void Steps(Func<bool> step)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) => { timer.Stop(); if (!step()) timer.Start(); };
             timer.Start();
         }
 
