@@ -4,8 +4,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using MDS7.Lib;
 using MDS7.Model;
+using MDS7.View;
+using Microsoft.DirectX.DirectSound;
 using Xunit;
 
 namespace MDS7.Tests
@@ -139,6 +142,63 @@ namespace MDS7.Tests
                 Ui.WaitUntil(() => m.IsDisconnect);
                 Assert.True(m.IsCapture);
                 m.CaptureStop();
+            }
+        }
+
+        [Fact]
+        public void WindowCaptureSavesStartsAgainSoundsPausesAndStopsOnRequest()
+        {
+            using (var headset = new Headset(""))
+            using (var dir = new TempDir())
+            using (var page = new FormStartPage())
+            {
+                Program.config.Init(dir.File("MDS7.ini"));
+                Program.config.MDS7.UseSoundFB = true;
+                Program.MainForm = page;
+                var m = MeasureTests.NewMeasure(dir, ClassMeasure.MODES.Exam_MDS_Normal1, 3000);     // continuous
+                int step = 0;
+                long paused = 0;
+                Func<bool> answered = null;
+                Ui.Steps(() =>
+                {
+                    var window = Application.OpenForms.OfType<FormMainMeasure>().FirstOrDefault();
+                    if (window == null || !window.Visible) return false;
+                    string message = Ui.Find<Label>(window, "lblMessage").Text;
+                    var buffer = Ui.Field<SecondaryBuffer>(Ui.Field<ClassDXSound>(window, "_soundSin400Hz"), "dsBuf");
+                    switch (step)
+                    {
+                        case 0:
+                            Ui.Find<Button>(window, "btnStart").PerformClick();
+                            step++;
+                            return false;
+                        case 1:     // the first run saves itself at its end, and the next one starts
+                            if (Directory.GetDirectories(m.User.UserDataPath).Length == 0 || message != "計測中…" || m.ElapsedMsec < 1000) return false;
+                            Assert.Equal(44100, buffer.Format.SamplesPerSecond);
+                            Assert.Equal(8820, buffer.Bytes.Length);      // the 400 Hz tone, 0.1 s of 16-bit samples
+                            Assert.True(buffer.Playing);
+                            Assert.InRange(buffer.Frequency - 44100, 200, 20000);     // the watched Mid α times 200
+                            Ui.Find<Button>(window, "btnPause").PerformClick();
+                            paused = m.ElapsedMsec;
+                            step++;
+                            return false;
+                        case 2:
+                            Assert.False(m.IsRunning);
+                            Assert.Equal(paused, m.ElapsedMsec);
+                            Ui.Find<Button>(window, "btnPause").PerformClick();
+                            Assert.True(m.IsRunning);
+                            answered = Ui.Answer(DialogResult.Yes, DialogResult.No);      // stop? yes; save? no
+                            Ui.Find<Button>(window, "btnStop").PerformClick();
+                            Assert.True(answered());
+                            Assert.False(m.IsCapture);
+                            Assert.False(buffer.Playing);
+                            window.Close();
+                            return true;
+                    }
+                    return false;
+                });
+                using (var window = new FormMainMeasure()) window.ShowMeasure(m);
+                Assert.Single(Directory.GetDirectories(m.User.UserDataPath));
+                Assert.True(new ClassMeasure { User = m.User }.LoadInfo(Directory.GetDirectories(m.User.UserDataPath)[0]));
             }
         }
     }

@@ -26,23 +26,24 @@ namespace MDS7.Tests
     {
         public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
 
-        /// <summary>Answers the next message box with the button that gives the result; the returned
-        /// function tells whether one was answered.</summary>
-        public static Func<bool> Answer(DialogResult result)
+        public static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+
+        /// <summary>Answers the next message boxes, one result each; the returned function tells
+        /// whether all were answered.</summary>
+        public static Func<bool> Answer(params DialogResult[] results)
         {
-            bool answered = false;
+            int answered = 0;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
-                {
-                    timer.Stop();
-                    answered = true;
-                    box.DialogResult = result;
-                }
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox") && f.DialogResult == DialogResult.None);
+                if (box == null) return;
+                box.DialogResult = results[answered++];
+                if (answered == results.Length) timer.Stop();
             };
             timer.Start();
-            return () => answered;
+            return () => answered == results.Length;
         }
 
         /// <summary>Runs step on a timer, while a modal window runs, until it returns true.</summary>

@@ -66,6 +66,13 @@ namespace MDS7.Tests
                         Assert.Equal("4 分  00 秒", Ui.Find<Label>(window, "lblInfoPassTime2").Text);   // 2 + 1 + 1 min
                         Assert.Equal(3, window.Controls.Find("tlpMain", true)[0].Controls.Count);    // ch1, centre and ch2
                         Ui.Find<Button>(window, "btnBackColor1").PerformClick();
+                        var mainB = Ui.Field<System.Collections.Generic.Dictionary<string, MDS7.Lib.ClassDXGraphBase>>(Ui.Field<UCFrameExamPartsMDS>(window, "ucfCh2"), "_dxg")["MainB"];
+                        int Waves() => Ui.Field<System.Collections.Generic.List<ClassTickStack>>(mainB, "_waves").Count;
+                        Assert.Equal(26, Waves());
+                        foreach (var button in new[] { "btnPerspective", "btnPaint", "btnFFTTicks", "btnSpeAna1GraphMode", "btnSpeAna2GraphMode", "btnSpeAna2GraphMode" })
+                            Ui.Find<Button>(window, button).PerformClick();
+                        Assert.Equal(MDS7.Lib.ClassDXGraphBase.eDrawType.eLine3D, mainB.DrawType);    // 3D by band
+                        Assert.Equal(6, Waves());
                         window.Close();
                         return true;
                     });
@@ -73,6 +80,7 @@ namespace MDS7.Tests
                     Assert.EndsWith("ユーザ : 佐藤", title);
                     Assert.True(page.Visible);
                     Assert.Equal(Color.Black.ToArgb(), Program.config.backColor1.ToArgb());
+                    Assert.Equal((2, true, true, 1, 2), (Program.config.perspective, Program.config.wavePaint, Program.config.fftTicks, Program.config.speAna1, Program.config.speAna2));
                     Assert.True(Program.config.GetIniStorage().SectionExists("FormMainMeasure"));
                     page.Close();
                 }
