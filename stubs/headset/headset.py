@@ -11,8 +11,8 @@ beta and noise. The device applies the gain (G:), the equalizer (Q:) and the bor
     python3 headset.py [--serial N] [--ble PORT]
 
 It prints "serial /dev/ttyUSB<n>" and "ble 127.0.0.1:<port>" when ready and "< <line>" for each
-command it gets, and removes the link
-when it ends (SIGTERM, SIGINT, or the end of its input when that is a pipe).
+command it gets, and removes the link when it ends (SIGTERM, SIGINT, or the end of its input
+when that is a pipe).
 """
 import argparse, math, os, random, select, signal, socket, stat, sys, time, tty
 
