@@ -56,7 +56,6 @@ namespace Microsoft.DirectX.DirectSound
         public int Pan { get; set; }
         public int Volume { get; set; }
         public bool Playing { get; private set; }
-        public bool Looping { get; private set; }
 
         public void Write(int offset, Stream data, int count, LockFlag flags)
         {
@@ -64,7 +63,7 @@ namespace Microsoft.DirectX.DirectSound
             while (total < count && 0 < (read = data.Read(Bytes, offset + total, count - total))) total += read;
         }
 
-        public void Play(int priority, BufferPlayFlags flags) { Playing = true; Looping = flags.HasFlag(BufferPlayFlags.Looping); }
+        public void Play(int priority, BufferPlayFlags flags) { Playing = true; }
         public void Stop() { Playing = false; }
         public void Dispose() { Playing = false; }
     }

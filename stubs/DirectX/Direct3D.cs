@@ -58,13 +58,12 @@ namespace Microsoft.DirectX.Direct3D
         }
     }
 
-    /// <summary>One DrawUserPrimitives call: its type, count, vertices and the view matrix then set.</summary>
+    /// <summary>One DrawUserPrimitives call: its type, count and vertices.</summary>
     public class Primitive
     {
         public PrimitiveType Type;
         public int Count;
         public CustomVertex.PositionColored[] Vertices;
-        public Matrix View;
     }
 
     /// <summary>What one frame drew, from BeginScene to Present.</summary>
@@ -79,16 +78,11 @@ namespace Microsoft.DirectX.Direct3D
     {
         Frame _frame = new Frame();
 
-        public Device(int adapter, DeviceType type, Control target, CreateFlags flags, PresentParameters pp)
-        {
-            Target = target;
-        }
+        public Device(int adapter, DeviceType type, Control target, CreateFlags flags, PresentParameters pp) { }
 
-        public Control Target { get; }
         public RenderStates RenderState { get; } = new RenderStates();
         public Transforms Transform { get; } = new Transforms();
         public VertexFormats VertexFormat { get; set; }
-        public bool Disposed { get; private set; }
         /// <summary>The last presented frame, or null before the first Present.</summary>
         public Frame LastFrame { get; private set; }
         public int PresentCount { get; private set; }
@@ -101,12 +95,12 @@ namespace Microsoft.DirectX.Direct3D
         public void DrawUserPrimitives(PrimitiveType type, int count, object vertices)
         {
             var copy = (CustomVertex.PositionColored[])((CustomVertex.PositionColored[])vertices).Clone();
-            _frame.Primitives.Add(new Primitive { Type = type, Count = count, Vertices = copy, View = Transform.View });
+            _frame.Primitives.Add(new Primitive { Type = type, Count = count, Vertices = copy });
         }
 
         internal void AddText(string text) { _frame.Texts.Add(text); }
 
-        public void Dispose() { Disposed = true; }
+        public void Dispose() { }
     }
 
     public struct FontDescription
