@@ -9,13 +9,13 @@ public class ClassBoundsSaver
 	FormWindowState windowState;
 	bool flg_restore = false;
 	/// <summary>
-	/// Bounds are captured only when StartPosition is Manual, which Restore sets. Until then the
-	/// last loaded rect is kept.
+	/// Bounds are captured when StartPosition is Manual, which Restore sets, or when nothing was
+	/// loaded (the first run, with no saved section). Otherwise the last loaded rect is kept.
 	/// </summary>
 	void BackUp(Form form)
 	{
 		if (flg_restore) return;
-		if (form.StartPosition == FormStartPosition.Manual)
+		if (form.StartPosition == FormStartPosition.Manual || rect.IsEmpty)
 		{
 			windowState = form.WindowState;
 			// For a maximized or minimized form, RestoreBounds keeps the normal size so that state

@@ -146,6 +146,8 @@ public class ClassIniStorage
 
 	public bool SaveIni()
 	{
+		// A fresh instance reads the file first, so saving it unchanged keeps its contents.
+		if (_data == null) LoadIni();
 		try { return SaveIniFile(lastfilename, _data); }
 		catch (Exception e) { MessageBox.Show("エラーが発生しました。\r\n" + e.Message); }
 		return false;
@@ -194,11 +196,11 @@ public class ClassIniStorage
 						if (long.TryParse(e, out value)) newlist.Add((dynamic)value);
 					}
 				}
-				else { throw new Exception("Not Implemented type..."); }
+				else { throw new NotImplementedException("Not Implemented type..."); }
 				return newlist;
 			}
 		}
-		catch (Exception) { }
+		catch (Exception e) when (!(e is NotImplementedException)) { }
 
 		return defvalue;
 	}

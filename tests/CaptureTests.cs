@@ -146,6 +146,26 @@ namespace MDS7.Tests
         }
 
         [Fact]
+        public void SoundBufferHoldsOnlyTheWaveDataChunk()
+        {
+            var wav = new MemoryStream();
+            var w = new BinaryWriter(wav);
+            w.Write("RIFF".ToCharArray()); w.Write(4 + 24 + 12 + 12); w.Write("WAVEfmt ".ToCharArray()); w.Write(16);
+            w.Write((short)1); w.Write((short)1); w.Write(44100); w.Write(88200); w.Write((short)2); w.Write((short)16);
+            w.Write("data".ToCharArray()); w.Write(4); w.Write(new byte[] { 1, 2, 3, 4 });
+            w.Write("LIST".ToCharArray()); w.Write(4); w.Write("INFO".ToCharArray());   // a tag chunk after the samples
+            wav.Position = 0;
+            using (var form = new Form())
+            {
+                form.Show();
+                var sound = new ClassDXSound();
+                Assert.True(sound.Init());
+                Assert.True(sound.Open(wav));
+                Assert.Equal(new byte[] { 1, 2, 3, 4 }, Ui.Field<SecondaryBuffer>(sound, "dsBuf").Bytes);
+            }
+        }
+
+        [Fact]
         public void WindowCaptureSavesStartsAgainSoundsPausesAndStopsOnRequest()
         {
             using (var headset = new Headset(""))
@@ -159,12 +179,14 @@ namespace MDS7.Tests
                 int step = 0;
                 long paused = 0;
                 Func<bool> answered = null;
+                ClassDXSound sound = null;
                 Ui.Steps(() =>
                 {
                     var window = Application.OpenForms.OfType<FormMainMeasure>().FirstOrDefault();
                     if (window == null || !window.Visible) return false;
                     string message = Ui.Find<Label>(window, "lblMessage").Text;
-                    var buffer = Ui.Field<SecondaryBuffer>(Ui.Field<ClassDXSound>(window, "_soundSin400Hz"), "dsBuf");
+                    sound = Ui.Field<ClassDXSound>(window, "_soundSin400Hz");
+                    var buffer = Ui.Field<SecondaryBuffer>(sound, "dsBuf");
                     switch (step)
                     {
                         case 0:
@@ -197,6 +219,7 @@ namespace MDS7.Tests
                     return false;
                 });
                 using (var window = new FormMainMeasure()) window.ShowMeasure(m);
+                Assert.False(sound.IsEnabled);      // the window freed its sound when it closed
                 Assert.Single(Directory.GetDirectories(m.User.UserDataPath));
                 Assert.True(new ClassMeasure { User = m.User }.LoadInfo(Directory.GetDirectories(m.User.UserDataPath)[0]));
             }

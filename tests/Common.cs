@@ -29,6 +29,21 @@ namespace MDS7.Tests
         public static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
 
+        static Form OpenBox() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox") && f.DialogResult == DialogResult.None);
+
+        /// <summary>Runs act, closing each message box it shows; tells whether one was shown.</summary>
+        public static bool ShowsMessageBox(Action act)
+        {
+            bool shown = false;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => { var box = OpenBox(); if (box != null) { shown = true; box.DialogResult = DialogResult.OK; } };
+                timer.Start();
+                act();
+            }
+            return shown;
+        }
+
         /// <summary>Answers the next message boxes, one result each; the returned function tells
         /// whether all were answered.</summary>
         public static Func<bool> Answer(params DialogResult[] results)
@@ -37,7 +52,7 @@ namespace MDS7.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox") && f.DialogResult == DialogResult.None);
+                var box = OpenBox();
                 if (box == null) return;
                 box.DialogResult = results[answered++];
                 if (answered == results.Length) timer.Stop();

@@ -86,6 +86,10 @@ namespace MDS7.Tests
                 Assert.False(back.KeyExists("S", "b"));
                 Assert.Equal(new long[] { 1, 2 }, back.Read("S", "l", new long[0]).ToArray());
                 Assert.False(back.SectionExists("T"));
+
+                // saved before any read or write, a storage keeps what its file holds
+                Assert.False(Ui.ShowsMessageBox(() => Assert.True(new ClassIniStorage(dir.File("w.ini")).SaveIni())));
+                Assert.Equal(5, new ClassIniStorage(dir.File("w.ini")).Read("S", "a", 0));
             }
         }
     }

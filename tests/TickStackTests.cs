@@ -29,9 +29,9 @@ namespace MDS7.Tests
             Assert.Equal(0, before.value);
             Assert.Equal(-30, before.msec);
 
-            // past the end: extrapolated at most 200 ms, then averaged with the last value
+            // past the end: extrapolated at most 200 ms, then averaged with the last value, at the asked time
             var after = s.MakeTickByMsec(10000);
-            Assert.Equal(500, after.msec);
+            Assert.Equal(10000, after.msec);
             Assert.Equal((40 + (20 + 20 * 300 / 100.0)) / 2, after.value, 6);
 
             Assert.False(new ClassTickStack("E", "e", 0, 1).MakeTickByMsec(5).enabled);

@@ -51,6 +51,11 @@ namespace MDS7.Tests
                 Assert.Equal("25", Cell(2, 1));     // Mid α in Before
                 Assert.Equal("100", Cell(4, 4));    // θ in During
                 Assert.Equal("0", Cell(0, 7));      // nothing in After
+
+                // four spans: the three named stages are shown
+                barom.InitUI(1, MeasureTests.NewMeasure(dir, ClassMeasure.MODES.Exam_MDS_Normal1, 1000, 1000, 1000, 1000));
+                barom.TimerFreq(4000);
+                Assert.Equal(10, grid.ColumnCount);
             }
         }
 

@@ -76,6 +76,8 @@ namespace MDS7.Lib
 						}
 					}
 				} catch ( AccessViolationException ){
+					// The frame is dropped, but the scene is closed so the next BeginScene works.
+					_dxdev.EndScene();
 					return;
 				}
 

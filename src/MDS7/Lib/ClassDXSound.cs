@@ -142,6 +142,8 @@ namespace MDS7.Lib
         {
             try
             {
+                // A device and buffer from an earlier Init are freed first.
+                Release();
                 //DXサウンド　デバイスオブジェクトのインスタンス作成
                 dxDevice = new Device();
 
@@ -230,8 +232,8 @@ namespace MDS7.Lib
                 using (BufferDescription sbd = new BufferDescription())
                 {
                     sbd.Format = waveformat;//フォーマット発見
-                    // This size is every byte from the body start to the end of the stream, which
-                    // is exactly what Write copies below.
+                    // This size is the data chunk's sample bytes, which is exactly what Write
+                    // copies below.
                     sbd.BufferBytes = wavLoader.WavBodySize;//WAVデータのサイズを使用
 
                     // ControlVolume, ControlFrequency and ControlPan must be present, or setting
@@ -248,6 +250,8 @@ namespace MDS7.Lib
                     ;
 
                     //サウンドバッファの作成（引数にサウンドバッファの情報と音源指定デバイス）
+                    // The buffer of the sound opened before is freed first.
+                    dsBuf?.Dispose();
                     dsBuf = new SecondaryBuffer(sbd, dxDevice);
                 }
                 //WAV データ部分のみバッファにロード
@@ -288,7 +292,9 @@ namespace MDS7.Lib
             if (!IsEnabled) return false;
             if (null == dsBuf) return false;
 
-            // Looping repeats the buffer until Stop is called.
+            // Looping repeats the buffer until Stop is called; a Stop leaves the cursor where it
+            // was, so it is set back to the start first.
+            dsBuf.SetCurrentPosition(0);
             dsBuf.Play(0, BufferPlayFlags.Looping);
 
             IsPlay = true;

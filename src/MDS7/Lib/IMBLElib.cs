@@ -239,11 +239,13 @@ namespace MDS7.Lib
         /// <summary>
         /// Bluetoothデバイスを登録したDicから解除
         /// </summary>
-        private static void RemoveDic(String key)
+        /// <param name="ble">Given, the entry is removed only while it is this instance, so a
+        /// replacement listed under the same key stays.</param>
+        private static void RemoveDic(String key, IMBLElib ble = null)
         {
             lock (_lockobj)
             {
-                if (_imbleDic.ContainsKey(key))
+                if (_imbleDic.ContainsKey(key) && (ble == null || _imbleDic[key] == ble))
                 {
                     try
                     {
@@ -293,7 +295,7 @@ namespace MDS7.Lib
             }
             catch (Exception)
             {
-                RemoveDic(key);
+                RemoveDic(key, ble);
                 MessageBox.Show("Bluetoothデバイスとの接続でエラーが発生しました\r\nペアリングをやり直してみてください。");
             }
         }
@@ -334,7 +336,8 @@ namespace MDS7.Lib
                 try
                 {
                     Byte[] buf = eventArgs.CharacteristicValue.ToArray(4, (Int32)eventArgs.CharacteristicValue.Length - 4);
-                    _recvQueue.Enqueue(buf);
+                    // The queue is shared with the reader's thread (GetRecvString).
+                    lock (_recvQueue) _recvQueue.Enqueue(buf);
                     // The handle is manual-reset, so it stays signalled until the consumer resets
                     // it.
                     _recvWaitHandle.Set();
@@ -415,8 +418,8 @@ namespace MDS7.Lib
                 if (_sendQueue != null)
                 {
                     // Every command gets "0000" in front here and "\n" in DoWork. For example,
-                    // Write("ABC") sends "0000ABC\n".
-                    _sendQueue.Enqueue("0000" + str);
+                    // Write("ABC") sends "0000ABC\n". The queue is shared with the send task.
+                    lock (_sendQueue) _sendQueue.Enqueue("0000" + str);
                     _sendWaitHandle.Set();
                     return true;
                 }
@@ -430,10 +433,11 @@ namespace MDS7.Lib
         /// </summary>
         public Byte[] GetRecvString()
         {
-            // Oldest payload first.
+            // Oldest payload first. Only this reader dequeues, so the count can only grow before
+            // the lock is taken.
             if (_recvQueue != null && 0 < _recvQueue.Count())
             {
-                return _recvQueue.Dequeue();
+                lock (_recvQueue) return _recvQueue.Dequeue();
             }
             return (dummy);
         }
@@ -477,7 +481,8 @@ namespace MDS7.Lib
                     while (0 < _sendQueue.Count())
                     {
                         // ASCII encoding turns any non-ASCII character into '?'.
-                        IBuffer buffer = Encoding.ASCII.GetBytes(_sendQueue.Dequeue() + "\n").AsBuffer();
+                        IBuffer buffer;
+                        lock (_sendQueue) buffer = Encoding.ASCII.GetBytes(_sendQueue.Dequeue() + "\n").AsBuffer();
 #pragma warning disable CS4014
                         // The write is not awaited, so only exceptions raised synchronously reach
                         // the catch below.
@@ -490,8 +495,9 @@ namespace MDS7.Lib
                     _enableTask = false;
                 }
             }
-            // On exit the instance removes itself from the list, which also disposes it.
-            RemoveDic(MakeKeyStr(_diImble.Id));
+            // On exit the instance removes itself from the list, which also disposes it; a
+            // replacement listed under the same key meanwhile stays.
+            RemoveDic(MakeKeyStr(_diImble.Id), this);
         }
         #endregion
     }

@@ -115,14 +115,17 @@ namespace MDS7.Lib
         public Boolean Open(Stream strm)
         {
             this.Close();
-            // Sized to the full stream length, so the stream should be at position 0.
+            // Sized to the full stream length and read from position 0 until full.
             _wavDataBuffer = new byte[strm.Length];
-            strm.Read(_wavDataBuffer, 0/*オフセット*/, _wavDataBuffer.Length);//メンバにロードされた状態
+            strm.Position = 0;
+            for (int read = 0, n; read < _wavDataBuffer.Length; read += n)
+                if (0 >= (n = strm.Read(_wavDataBuffer, read/*オフセット*/, _wavDataBuffer.Length - read))) return false;//メンバにロードされた状態
 
             this.WavBodyIndex = LoadHeader(ref this._wavDataBuffer);
-            // Body size is everything from the body index to the end of the stream. For example, a
-            // 1000-byte file with "data" at offset 36 gives index 44 and size 956.
-            this.WavBodySize = (Int32)strm.Length - this.WavBodyIndex;
+            // Body size is the data chunk's size, so chunks after it are not played, but never more
+            // than the stream holds. For example, a 1000-byte file with "data" at offset 36 whose
+            // size field says 900 gives index 44 and size 900.
+            this.WavBodySize = Math.Min(GetDWORD(ref this._wavDataBuffer, this.WavBodyIndex - 4), (Int32)strm.Length - this.WavBodyIndex);
 
             return true;
         }

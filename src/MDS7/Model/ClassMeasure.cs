@@ -536,11 +536,13 @@ namespace MDS7.Model
 
                 Directory.CreateDirectory(path);
 
-                SaveDetail(path);
+                // The series are saved even when measure.ini could not be written whole, but the
+                // save is then reported as failed.
+                bool result = SaveDetail(path);
 
                 _stocker.Save(path);
 
-                return true;
+                return result;
             }
             catch (Exception e)
             {
@@ -714,6 +716,7 @@ namespace MDS7.Model
         private bool SaveToFile(string filePath)
         {
             ClassIniStorage ini = new ClassIniStorage(filePath);
+            bool result = true;
 
             try
             {
@@ -745,14 +748,13 @@ namespace MDS7.Model
             }
             catch (Exception e)
             {
-
+                MessageBox.Show("保存時にエラーが発生しました\r\n" + e.Message);
+                result = false;
             }
 
             // Runs even if a write threw, so the keys written before the exception are still
-            // saved.
-            ini.SaveIni();
-
-            return true;
+            // saved; the save then returns false.
+            return ini.SaveIni() && result;
         }
 
         /// <summary>
@@ -854,10 +856,10 @@ namespace MDS7.Model
                         accTime += lv;
                         deg2 = -360d * lv / sumTime;
 
-                        var pen = new SolidBrush(Color.FromArgb((int)(0xFF000000 | ctss.GetColor(pair.Key))));
-
-                        graphics.FillPie(pen, 0, 0, 100, 100, (float)deg, (float)deg2);
+                        using (var pen = new SolidBrush(Color.FromArgb((int)(0xFF000000 | ctss.GetColor(pair.Key)))))
+                            graphics.FillPie(pen, 0, 0, 100, 100, (float)deg, (float)deg2);
                     }
+                    graphics.Dispose();
 
                     // The same temp file is overwritten for every stage. It is read back into
                     // base64 before the next stage writes to it.

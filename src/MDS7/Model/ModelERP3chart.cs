@@ -89,7 +89,7 @@ namespace MDS7.Model
 
                     if ((result.msec != msec) && (0 < a))
                     {
-                        msec = Math.Min(msec, result.msec + 200);
+                        var msecExtend = Math.Min(msec, result.msec + 200);
                         var fore = Data[a - 1];
                         //一つ前が無効なら無効とする
                         if (false == fore.enabled)
@@ -99,7 +99,7 @@ namespace MDS7.Model
                         //測定周期
                         var cycle = result.msec - fore.msec;
                         //拡張分
-                        var delta = msec - fore.msec;
+                        var delta = msecExtend - fore.msec;
                         //仕上げ
                         var value = fore.value + (result.value - fore.value) * delta / cycle;
                         // Past the last tick the extrapolated value is averaged with the last

@@ -90,8 +90,8 @@ namespace MDS7.Model
             WatchFFTSec = ini.Read("DeviceMDS7", "WatchFFTSec", WatchFFTSec);
             // An unknown or misspelled name makes TryParse fail and leave WatchFFT unchanged. Case
             // is ignored.
-            Enum.TryParse(ini.Read("DeviceMDS7", "WatchFFT",
-                Enum.GetName(typeof(TDeviceMDS7.SensNo), WatchFFT)), true, out _watchFFT);
+            if (Enum.TryParse(ini.Read("DeviceMDS7", "WatchFFT",
+                Enum.GetName(typeof(TDeviceMDS7.SensNo), WatchFFT)), true, out TDeviceMDS7.SensNo watchFFT)) WatchFFT = watchFFT;
             // FFTBorder falls back to the older "MDS7_FFTThr" key only when the newer key is
             // absent.
             FFTBorder = ini.KeyExists("DeviceMDS7", "FFTBorder")
@@ -317,9 +317,9 @@ namespace MDS7.Model
                         }
                     }
                     // Data is read as two hex digits per bin. Bin 0 and bins beyond RAW_FFT_COUNT
-                    // are skipped, but the index still advances. Example: "1E" with a factor of 2
-                    // gives 60 / 10 = 6.0.
-                    for (var i = 0; i < prms[1].Count(); i += 2) {
+                    // are skipped, but the index still advances; a lone last digit is dropped.
+                    // Example: "1E" with a factor of 2 gives 60 / 10 = 6.0.
+                    for (var i = 0; i + 1 < prms[1].Count(); i += 2) {
                         if ( 0 < _fftReadIdx && _fftReadIdx < RAW_FFT_COUNT && Int32.TryParse(prms[1].Substring(i, 2), NumberStyles.HexNumber, null, out n)) {
                             n *= _fftHzCF;
                             val = n / 10.0;

@@ -200,6 +200,8 @@ namespace MDS7.View {
         private void FormMainMeasure_FormClosed(object sender, FormClosedEventArgs e) {
             // The timer is stopped first so no tick touches the controls being disposed below.
             timerFreq.Enabled = false;
+            // The sound opened in ShowMeasure is freed with its buffer.
+            _soundSin400Hz?.Release();
             // UCFramePartsMDSを破棄
             try {
                 // Each control is removed and disposed in its own try, so a failure on one does

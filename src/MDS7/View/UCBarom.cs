@@ -61,8 +61,8 @@ namespace MDS7.View
             _stageMsecs.AddRange(measure.StageMsecs);
             // StageMsecs holds stage boundaries, so N entries give N-1 stages; e.g. {0, 60000,
             // 120000} gives two stages and seven grid columns. At least one stage of columns is
-            // always built.
-            _stageCount = Math.Max(1, _stageMsecs.Count() - 1);
+            // always built, and no more stages than there are stage names, as in the report.
+            _stageCount = Math.Max(1, Math.Min(_stageMsecs.Count() - 1, measure.StageNames.Count()));
 
             _bands = new List<BandData>();
 

@@ -248,9 +248,9 @@ namespace MDS7.View
             }
             // Each Barom graph is narrowed to one stage: Barom i spans StageMsecs[i] to
             // StageMsecs[i+1]. With StageMsecs {0, 60000, 180000, 240000}, Barom1 covers
-            // 60000..180000. The loop stops at Count-1, so a list of n boundaries sets at most n-1
-            // graphs, and more than four boundaries would ask for a missing Barom3 key.
-            for (int istg = _stageMsecs.Count() - 1, i = 0; i < istg; i++)
+            // 60000..180000. The loop stops at Count-1 and at the number of stage names, so at most
+            // the three graphs Barom0..Barom2 are set.
+            for (int istg = Math.Min(_stageMsecs.Count() - 1, measure.StageNames.Count()), i = 0; i < istg; i++)
                 _dxg["Barom" + i].SetMSecRange(_stageMsecs[i], _stageMsecs[i + 1]);
 
             _dxg["SpAna1"].DrawType = ClassDXGraphBase.eDrawType.ePieChart;
