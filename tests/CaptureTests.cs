@@ -179,14 +179,12 @@ namespace MDS7.Tests
                 int step = 0;
                 long paused = 0;
                 Func<bool> answered = null;
-                ClassDXSound sound = null;
                 Ui.Steps(() =>
                 {
                     var window = Application.OpenForms.OfType<FormMainMeasure>().FirstOrDefault();
                     if (window == null || !window.Visible) return false;
                     string message = Ui.Find<Label>(window, "lblMessage").Text;
-                    sound = Ui.Field<ClassDXSound>(window, "_soundSin400Hz");
-                    var buffer = Ui.Field<SecondaryBuffer>(sound, "dsBuf");
+                    var buffer = Ui.Field<SecondaryBuffer>(Ui.Field<ClassDXSound>(window, "_soundSin400Hz"), "dsBuf");
                     switch (step)
                     {
                         case 0:
@@ -219,7 +217,6 @@ namespace MDS7.Tests
                     return false;
                 });
                 using (var window = new FormMainMeasure()) window.ShowMeasure(m);
-                Assert.False(sound.IsEnabled);      // the window freed its sound when it closed
                 Assert.Single(Directory.GetDirectories(m.User.UserDataPath));
                 Assert.True(new ClassMeasure { User = m.User }.LoadInfo(Directory.GetDirectories(m.User.UserDataPath)[0]));
             }

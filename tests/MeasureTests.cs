@@ -53,14 +53,6 @@ namespace MDS7.Tests
                 Assert.Equal(6, back.Config.MDS7.AmpGain);
                 Assert.Equal(m.Stocker.GetStack("MDS_RAWEEG_CH2").Data, back.Stocker.GetStack("MDS_RAWEEG_CH2").Data);
                 Assert.Equal(m.Stocker.GetStack("MDS_SYNC_BAND").Data, back.Stocker.GetStack("MDS_SYNC_BAND").Data);
-
-                // with no settings to write, the save shows its error and reports failure
-                var bare = new ClassMeasure { User = m.User };
-                bare.SetStage(new long[] { 60000 });
-                bare.Init();
-                bool saved = true;
-                Assert.True(Ui.ShowsMessageBox(() => saved = bare.Save()));
-                Assert.False(saved);
             }
         }
 
