@@ -63,8 +63,7 @@ namespace Microsoft.DirectX.DirectSound
             while (total < count && 0 < (read = data.Read(Bytes, offset + total, count - total))) total += read;
         }
 
-        public int PlayPosition { get; private set; }
-        public void SetCurrentPosition(int newPosition) { PlayPosition = newPosition; }
+        public void SetCurrentPosition(int newPosition) { }     // nothing plays, so there is no cursor to move
         public void Play(int priority, BufferPlayFlags flags) { Playing = true; }
         public void Stop() { Playing = false; }
         public void Dispose() { Playing = false; }
