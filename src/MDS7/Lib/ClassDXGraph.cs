@@ -217,7 +217,7 @@ namespace MDS7.Lib
 			if ( _resize ) { return; }
 			List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored> msecatic = new List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored>();
 			Microsoft.DirectX.Direct3D.CustomVertex.PositionColored pos1 = new Microsoft.DirectX.Direct3D.CustomVertex.PositionColored();
-			pos1.Color = Color.FromArgb( (int)(255), 128, 128, 128 ).ToArgb();
+			pos1.Color = Color.FromArgb( 255, 128, 128, 128 ).ToArgb();
 			pos1.Z = 0;
 			pos1.Y =  -1;
 			pos1.X =  -1;
@@ -239,7 +239,7 @@ namespace MDS7.Lib
 			List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored> msecatic = new List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored>();
 			Microsoft.DirectX.Direct3D.CustomVertex.PositionColored pos1 = new Microsoft.DirectX.Direct3D.CustomVertex.PositionColored();
 			float bottom2 = ( pers != 0 ) ? 0f : bottom;
-			pos1.Color = Color.FromArgb( (int)(15), _foreColor ).ToArgb();
+			pos1.Color = Color.FromArgb( 15, _foreColor ).ToArgb();
 			pos1.Z = 0;
 			pos1.Y =  top;
 			pos1.X =  msec_x1;
@@ -357,7 +357,7 @@ namespace MDS7.Lib
 
 			}
 
-			clr = Color.FromArgb( (int)(255), 255, 0, 00 );
+			clr = Color.FromArgb( 255, 255, 0, 0 );
 			pos1.Color = clr.ToArgb();
 
 			// 終了境界線を描く
@@ -390,7 +390,7 @@ namespace MDS7.Lib
 			_gaugeLines = new List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored>();
 
 			Microsoft.DirectX.Direct3D.CustomVertex.PositionColored pos1 = new Microsoft.DirectX.Direct3D.CustomVertex.PositionColored();
-			pos1.Color = Color.FromArgb( (int)(63), _foreColor ).ToArgb();
+			pos1.Color = Color.FromArgb( 63, _foreColor ).ToArgb();
 			pos1.Z = -1;
 			pos1.X = _msec_r;
 			pos1.Y =  top;
@@ -433,7 +433,7 @@ namespace MDS7.Lib
 			_gaugeLines = new List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored>();
 
 			Microsoft.DirectX.Direct3D.CustomVertex.PositionColored pos1 = new Microsoft.DirectX.Direct3D.CustomVertex.PositionColored();
-			pos1.Color = Color.FromArgb( (int)(63), _foreColor ).ToArgb();
+			pos1.Color = Color.FromArgb( 63, _foreColor ).ToArgb();
 			pos1.Z = -1;
 			pos1.X = _msec_r;
 			pos1.Y =  top;

@@ -139,7 +139,7 @@ namespace MDS7.Model
                 }
 
                 // EEG RAWデータ
-                DicAdd(new ClassTickStackSingleColor("MDS_RAWEEG" + strCh, "脳波RAW", -maxuv, +maxuv, (int)0x7FFF0000, 1));
+                DicAdd(new ClassTickStackSingleColor("MDS_RAWEEG" + strCh, "脳波RAW", -maxuv, +maxuv, 0x7FFF0000, 1));
 
                 //帯域
                 DicAdd(new ClassTickStackSingleColor("MDS_FFT_DELTA" + strCh, "δ", 0, maxhz, ColorEEGHz.Get(1), 1));
@@ -149,8 +149,8 @@ namespace MDS7.Model
                 DicAdd(new ClassTickStackSingleColor("MDS_FFT_ALPHA_H" + strCh, "Fast α", 0, maxhz, ColorEEGHz.Get(12), 1));
                 DicAdd(new ClassTickStackSingleColor("MDS_FFT_BETA" + strCh, "β", 0, maxhz, ColorEEGHz.Get(15), 1));
 
-                DicAdd(new ClassTickStackSingleColor("MDS_AVG_BAND" + strCh, "合計平均", 0, maxhz, (int)0x00808080, 1));
-                DicAdd(new ClassTickStackSingleColor("MDS_FFT_07_8" + strCh, "7.8Hz", 0, maxhz, (int)0x00808080, 1));
+                DicAdd(new ClassTickStackSingleColor("MDS_AVG_BAND" + strCh, "合計平均", 0, maxhz, 0x00808080, 1));
+                DicAdd(new ClassTickStackSingleColor("MDS_FFT_07_8" + strCh, "7.8Hz", 0, maxhz, 0x00808080, 1));
                 DicAdd(new ClassTickStackEEGHzColor("MDS_TOPFQ_BAND" + strCh, "最高値域", 0, 0x1B));
                 DicAdd(new ClassTickStackEEGHzColor("MDS_TOPFQ_HZ" + strCh, "最高値HZ", 0, 0x1B));
                 DicAdd(new ClassTickStackRangeColor("MDS_ATTEN_HZ" + strCh, "注目波長", 0, 270, items7_8Hz));

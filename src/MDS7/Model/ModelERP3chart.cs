@@ -272,7 +272,7 @@ namespace MDS7.Model
         /// <summary>
         /// Default colour is half-transparent black, given as ARGB.
         /// </summary>
-        protected virtual int GetColor_NVI(double value) { return (int)0x7F000000; }
+        protected virtual int GetColor_NVI(double value) { return 0x7F000000; }
         public float GetWidth(double value) { return GetWidth_NVI(value); }
         protected virtual float GetWidth_NVI(double value) { return 1; }
 
@@ -353,19 +353,18 @@ namespace MDS7.Model
                 if (c.Contain(value)) return c.color;
             }
             // Colour used when no range matches.
-            return (int)0x00FFFFFF;
+            return 0x00FFFFFF;
         }
     }
 
     public class ClassTickStackSingleColor : ClassTickStack
     {
-        private int _color = (int)0x7F000000;
+        private int _color = 0x7F000000;
         private float _width = 1;
 
-        public ClassTickStackSingleColor(string code, string caption, double min, double max, int color = (int)0x7F000000, float width = 1)
+        public ClassTickStackSingleColor(string code, string caption, double min, double max, int color = 0x7F000000, float width = 1)
             : base(code, caption, min, max)
         {
-            this.Caption = Caption;
             this._color = color;
             this._width = width;
         }

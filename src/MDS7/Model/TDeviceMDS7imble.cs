@@ -125,9 +125,9 @@ namespace MDS7.Model
         protected override void DoWork()
         {
             flgDisconnect = false;
-            var msecCurrent = (long)0;
-            var msecSendLast = (long)0;
-            var msecRecvFft = (long)0;
+            var msecCurrent = 0L;
+            var msecSendLast = 0L;
+            var msecRecvFft = 0L;
             bool readyCapture = false;
             bool flgCapturing = true;
             var sjisEnc = Encoding.GetEncoding(@"shift_jis");
@@ -215,7 +215,7 @@ namespace MDS7.Model
             if (2 > argsLen)
                 return;
             int cal = 0;
-            var val = (double)0;
+            var val = 0.0;
             var fAdd = false;
 
             switch (cmd[0])
@@ -224,10 +224,10 @@ namespace MDS7.Model
                     // Every A line moves the FFT clock forward one frame, even while not
                     // capturing.
                     _msecAdj += (long)MSEC1FRAME;
-                    if (flgCapture && (byte)':' == cmd[2])
+                    if (flgCapture && ':' == cmd[2])
                     {
                         // FFTキャプチャ情報
-                        _fftCh = ((byte)'1') == cmd[1] ? 0 : 1;
+                        _fftCh = '1' == cmd[1] ? 0 : 1;
                         fAdd = true;
                         _fftReadIdx = 0;
                         // Scale factor for this frame, one more than the byte, so a 0 byte still
@@ -254,7 +254,7 @@ namespace MDS7.Model
                             cal = cal * _fftHzCF;
                             val = cal / 10.0;
 
-                            Add(stocker, (SensNo)((int)hzBand + _fftCh), _msecAdj, val, true);
+                            Add(stocker, hzBand + _fftCh, _msecAdj, val, true);
                             if (0 < tblA_Hz[band])
                             {
                                 hzTotal += val;
@@ -273,12 +273,12 @@ namespace MDS7.Model
                                 FFTValueMaxRec = val;
                         }
                         //最Ｈz
-                        Add(stocker, (SensNo)((int)SensNo.MDS_TOPFQ_BAND_CH1 + _fftCh), _msecAdj, hzMax, 1 < hzMax);
+                        Add(stocker, SensNo.MDS_TOPFQ_BAND_CH1 + _fftCh, _msecAdj, hzMax, 1 < hzMax);
                         //平均値
                         if (0 < bandCount)
                         {
                             var avgBand = 1.0 * hzTotal / bandCount;
-                            Add(stocker, (SensNo)((int)SensNo.MDS_AVG_BAND_CH1 + _fftCh), _msecAdj, avgBand, true);
+                            Add(stocker, SensNo.MDS_AVG_BAND_CH1 + _fftCh, _msecAdj, avgBand, true);
                         }
 
                         cal = cmd[11];
@@ -288,13 +288,13 @@ namespace MDS7.Model
                         var f7_8Hz = cal / 10.0;
 
                         //Top Hz
-                        Add(stocker, (SensNo)((int)SensNo.MDS_TOPFQ_HZ_CH1 + _fftCh), _msecAdj, f7_8Hz, 0 < cal);
+                        Add(stocker, SensNo.MDS_TOPFQ_HZ_CH1 + _fftCh, _msecAdj, f7_8Hz, 0 < cal);
 
                         //注目波長
                         if (100 == cal || 78 == cal)
-                            Add(stocker, (SensNo)((int)SensNo.MDS_ATTEN_HZ_CH1 + _fftCh), _msecAdj, f7_8Hz, true);
+                            Add(stocker, SensNo.MDS_ATTEN_HZ_CH1 + _fftCh, _msecAdj, f7_8Hz, true);
                         else
-                            Add(stocker, (SensNo)((int)SensNo.MDS_ATTEN_HZ_CH1 + _fftCh), _msecAdj, (double)0, false);
+                            Add(stocker, SensNo.MDS_ATTEN_HZ_CH1 + _fftCh, _msecAdj, 0, false);
                     }
                     break;
 
@@ -378,8 +378,8 @@ namespace MDS7.Model
                                 // The centre offset is removed before the value goes into the
                                 // correlation buffer. Only the stored series is scaled to µV by
                                 // the gain table.
-                                val = cal - (long)_valueCenterDEVEEG;
-                                eegRingBuf[ch][idxRingBuf] = (int)val;
+                                val = cal - _valueCenterDEVEEG;
+                                eegRingBuf[ch][idxRingBuf] = val;
                                 val = val * MicroVoltRateTable[_configMDS7.AmpGain];
                                 Add(stocker, SensNo.MDS_RAWEEG_CH1 + ch, _msecAdj, val, true);
                             }

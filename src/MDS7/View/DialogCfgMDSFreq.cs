@@ -118,7 +118,7 @@ namespace MDS7.View
             {
                 // The alpha byte is forced to ff so the colour is opaque. unchecked is needed
                 // because 0xff000000 exceeds int.
-                _lbl[i].BackColor = System.Drawing.Color.FromArgb((int)ColorEEGHz.Get(i) | unchecked((int)0xff000000));
+                _lbl[i].BackColor = System.Drawing.Color.FromArgb(ColorEEGHz.Get(i) | unchecked((int)0xff000000));
             }
             this.ComboAmpGain.ValueMember = "Key";
             this.ComboAmpGain.DisplayMember = "Value";

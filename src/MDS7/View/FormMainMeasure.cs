@@ -367,7 +367,7 @@ namespace MDS7.View {
             SetVisibleDGV(true);
             // SetValue may not raise ValueChanged when the value is unchanged, so the range is
             // pushed explicitly next.
-            this.NUDMircoVolt.SetValue((int)_measure.FFTScale);
+            this.NUDMircoVolt.SetValue(_measure.FFTScale);
             SetFFTValueRange();
             // Passing an explicit range stores it as the default and leaves the scroll position
             // uncentred.
@@ -604,7 +604,7 @@ namespace MDS7.View {
         // 早送り
         private void btnSpeed_Click(object sender, EventArgs e) {
             // 様子見、目に見えて速弾かない
-            ratioPlayIncre = ((1) == ratioPlayIncre) ? 5 : 1;
+            ratioPlayIncre = (1 == ratioPlayIncre) ? 5 : 1;
         }
         // -------------------------------------------------------------------------------
         // 一時停止

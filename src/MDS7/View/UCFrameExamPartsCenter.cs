@@ -89,7 +89,7 @@ namespace MDS7.View
 		{
 			ClassDXGraph g = new ClassDXGraph();
 			g.SetTarget(pb);
-			_dxg.Add(key, (ClassDXGraphBase)g);
+			_dxg.Add(key, g);
 		}
 
 
