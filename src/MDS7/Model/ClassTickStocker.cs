@@ -133,7 +133,7 @@ namespace MDS7.Model
                 string strCh = "_CH" + i.ToString();
 
                 // FFT 生値
-                for (int k = 1; k < 27; k++)
+                for (int k = 1; k < TDeviceMDS7.RAW_FFT_COUNT; k++)
                 {
                     DicAdd(new ClassTickStackSingleColor("MDS_FFT_" + k.ToString("D2") + "HZ" + strCh, k.ToString() + "Hz", 0, maxhz, ColorEEGHz.Get(k), 1));
                 }

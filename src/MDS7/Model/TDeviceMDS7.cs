@@ -247,7 +247,7 @@ namespace MDS7.Model
             while (2 > _fftSensVals.Count()) _fftSensVals.Add(new double[RAW_FFT_COUNT]);
 
             // Zeroes all 128 slots of both ring buffers.
-            for (int i = 0; i != 2; i++)for (int j = 127; j >= 0; j--) eegRingBuf[i][j] = 0;
+            for (int i = 0; i != 2; i++)for (int j = lenRingBuf - 1; j >= 0; j--) eegRingBuf[i][j] = 0;
 
             double maxEEG = EEGMaxValueCalc(_configMDS7.AmpGain);
 
@@ -290,10 +290,10 @@ namespace MDS7.Model
 
         protected int IndexOfFFT(int ch, int hz)
         {
-            // Maps a channel (0 or 1) and a frequency (1 and up) to its SensNo value, so
-            // MDS_FFT_01HZ_CH1 must stay at 29 with CH1/CH2 pairs interleaved. For example, ch 1
-            // and hz 10 give 29 + 18 + 1 = 48, which is MDS_FFT_10HZ_CH2.
-            return (29 + (hz - 1) * 2 + ch);
+            // Maps a channel (0 or 1) and a frequency (1 and up) to its SensNo value, so the
+            // members from MDS_FFT_01HZ_CH1 (29) on must stay in interleaved CH1/CH2 pairs. For
+            // example, ch 1 and hz 10 give 29 + 18 + 1 = 48, which is MDS_FFT_10HZ_CH2.
+            return ((int)SensNo.MDS_FFT_01HZ_CH1 + (hz - 1) * 2 + ch);
         }
 
         protected List<double[]> _fftSensVals;

@@ -410,9 +410,9 @@ namespace MDS7.Model
                         }
                     }
                     // The 128-sample ring holds both channels at the same index.
-                    idxRingBuf = (1+idxRingBuf)%128;
+                    idxRingBuf = (1+idxRingBuf)%lenRingBuf;
                     // Calc and set synchronized value
-                    val = (_msecAdj < (128+1)*MSEC1FRAME) ? 0.0
+                    val = (_msecAdj < (lenRingBuf+1)*MSEC1FRAME) ? 0.0
                         : ClassCommon.CalcRelative(eegRingBuf[0], eegRingBuf[1], idxRingBuf);
                     Add(stocker, SensNo.MDS_SYNC_EEG, _msecAdj, val, true);
                 }

@@ -384,11 +384,11 @@ namespace MDS7.Model
                                 Add(stocker, SensNo.MDS_RAWEEG_CH1 + ch, _msecAdj, val, true);
                             }
 
-                            idxRingBuf = (idxRingBuf + 1) % 128;
+                            idxRingBuf = (idxRingBuf + 1) % lenRingBuf;
                             // Correlation stays 0 until 129 frames of time have passed, so the
                             // 128-slot buffer is filled first. The buffer start is given as the
                             // oldest slot.
-                            val = _msecAdj < (128 + 1) * MSEC1FRAME ? 0 : MDS7.Lib.ClassCommon.CalcRelative(eegRingBuf[0], eegRingBuf[1], idxRingBuf);
+                            val = _msecAdj < (lenRingBuf + 1) * MSEC1FRAME ? 0 : MDS7.Lib.ClassCommon.CalcRelative(eegRingBuf[0], eegRingBuf[1], idxRingBuf);
                             Add(stocker, SensNo.MDS_SYNC_EEG, _msecAdj, val, true);
                         }
 

@@ -190,7 +190,7 @@ namespace MDS7.View
 
             _stackHzs = new List<ClassTickStack>();
             // One stack per 1 Hz bin from 01HZ to 26HZ.
-            for (int ihz = 1; ihz < 27; ihz++)
+            for (int ihz = 1; ihz < TDeviceMDS7.RAW_FFT_COUNT; ihz++)
                 _stackHzs.Add(stocker.GetStack("MDS_FFT_" + ihz.ToString("D2") + "HZ" + chLabel));
 
             // グラフへ場面の境を伝える
