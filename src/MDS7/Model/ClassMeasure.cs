@@ -794,7 +794,7 @@ namespace MDS7.Model
                 return dic;
             }
 
-            Dictionary<int, string> tiles = new Dictionary<int, string>
+            Dictionary<int, string> bands = new Dictionary<int, string>
                 {
                     {4, "THETA" },
                     {7, "ALPHA_L" },
@@ -832,17 +832,17 @@ namespace MDS7.Model
                 {
                     var graphics = Graphics.FromImage(bmp);
 
-                    string str2 = "";
+                    string key = "";
 
-                    foreach (KeyValuePair<int, string> pair in tiles)
+                    foreach (KeyValuePair<int, string> pair in bands)
                     {
                         long lv = (dicTimes.ContainsKey(pair.Key)) ? dicTimes[pair.Key] : 0;
 
-                        str2 = $"{StageNames[i].ToUpper()}_{pair.Value}";
+                        key = $"{StageNames[i].ToUpper()}_{pair.Value}";
                         // Whole percent, truncated, of all time in the stage, including values not
-                        // listed in tiles. For example, lv 1 and sumTime 3 give "33 %". Because of
+                        // listed in bands. For example, lv 1 and sumTime 3 give "33 %". Because of
                         // truncation, the listed bands can add up to less than 100.
-                        dic.Add(str2, ((0 == sumTime ? 0 : (int)((100 * lv) / sumTime)).ToString() + " %"));
+                        dic.Add(key, ((0 == sumTime ? 0 : (int)((100 * lv) / sumTime)).ToString() + " %"));
 
                         // A zero band still gets its "0 %" entry above but draws no slice.
                         if (lv == 0)
@@ -856,8 +856,8 @@ namespace MDS7.Model
                         accTime += lv;
                         deg2 = -360d * lv / sumTime;
 
-                        using (var pen = new SolidBrush(Color.FromArgb((int)(0xFF000000 | ctss.GetColor(pair.Key)))))
-                            graphics.FillPie(pen, 0, 0, 100, 100, (float)deg, (float)deg2);
+                        using (var brush = new SolidBrush(Color.FromArgb((int)(0xFF000000 | ctss.GetColor(pair.Key)))))
+                            graphics.FillPie(brush, 0, 0, 100, 100, (float)deg, (float)deg2);
                     }
                     graphics.Dispose();
 
@@ -865,8 +865,8 @@ namespace MDS7.Model
                     // base64 before the next stage writes to it.
                     bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
 
-                    str2 = $"{StageNames[i].ToUpper()}_GRAPH";
-                    dic.Add(str2, "data:image/png;base64," + MDS7.Lib.ClassCommon.GetBase64FromFile(path));
+                    key = $"{StageNames[i].ToUpper()}_GRAPH";
+                    dic.Add(key, "data:image/png;base64," + MDS7.Lib.ClassCommon.GetBase64FromFile(path));
                 }
             }
 

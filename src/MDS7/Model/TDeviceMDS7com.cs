@@ -225,7 +225,7 @@ namespace MDS7.Model
         protected override void DoWork()
         {
             long msec = 0;
-            long msecLast50 = 0;
+            long msecLastStart = 0;
             long msecLastRead = 0;
             var flgCaptureLast = false;
             var flgCaptureChanged = true;
@@ -267,10 +267,10 @@ namespace MDS7.Model
                             }
                             // "C:2" is repeated every 500 ms while capturing, not only once at
                             // start.
-                            if (flgCaptureChanged || msec - msecLast50 > 500) {
+                            if (flgCaptureChanged || msec - msecLastStart > 500) {
                                 // Start capturing
                                 _port.Write("C:2\r\n");
-                                msecLast50 = msec;
+                                msecLastStart = msec;
                             }
                         }
                     }
@@ -480,10 +480,10 @@ namespace MDS7.Model
                 }
                 // The attenuation sync is set only when both channels report the same peak of 7.8
                 // Hz or 10.0 Hz.
-                var flgISR93x = (_tophz[0] == _tophz[1] && 78 == _tophz[0]);
-                var flgISR100 = (_tophz[0] == _tophz[1] && 100 == _tophz[0]);
-                val = flgISR93x ? 7.8
-                    : (flgISR100 ? 10.0 : 0.0);
+                var flg78Hz = (_tophz[0] == _tophz[1] && 78 == _tophz[0]);
+                var flg100Hz = (_tophz[0] == _tophz[1] && 100 == _tophz[0]);
+                val = flg78Hz ? 7.8
+                    : (flg100Hz ? 10.0 : 0.0);
                 Add(stocker, SensNo.MDS_SYNC_ATTEN_HZ, _msecAdj, val, 0.0 != val);
             }
             flgFFT = false;

@@ -129,7 +129,7 @@ namespace MDS7.Model
             var msecSendLast = 0L;
             var msecRecvFft = 0L;
             bool readyCapture = false;
-            bool flgCapturing = true;
+            bool flgCaptureChanged = true;
             var sjisEnc = Encoding.GetEncoding(@"shift_jis");
 
             while (!flgDisconnect)
@@ -151,9 +151,9 @@ namespace MDS7.Model
                     }
 
                     //2.キャプチャ状態の変更が行われたかどうか
-                    flgCapturing = readyCapture != flgCapture;
-                    // flgCapturing is true only on the pass where flgCapture changed, which marks
-                    // a capture start or stop edge.
+                    flgCaptureChanged = readyCapture != flgCapture;
+                    // flgCaptureChanged is true only on the pass where flgCapture changed, which
+                    // marks a capture start or stop edge.
                     readyCapture = flgCapture;
 
                     //3.切断判定
@@ -164,7 +164,7 @@ namespace MDS7.Model
                     //4.計測
                     msecCurrent = flgCapture && null != _sw ? _sw.ElapsedMilliseconds : 0;
                     //5.計測完了判定
-                    var timeoutCapture = (msecCurrent > _msecFinish) || (flgCapturing && !flgCapture);
+                    var timeoutCapture = (msecCurrent > _msecFinish) || (flgCaptureChanged && !flgCapture);
                     //5.計測終了時
                     if (timeoutCapture)
                     {
@@ -178,7 +178,7 @@ namespace MDS7.Model
                     if (readyCapture && !flgDisconnect)
                     {
                         //5-1.計測開始時
-                        if (flgCapturing)
+                        if (flgCaptureChanged)
                         {
                             // Gain and equalizer are sent only on the start edge, and the receive
                             // timer restarts so the 5000 ms timeout counts from the start.
@@ -187,7 +187,7 @@ namespace MDS7.Model
                         }
 
                         //5-2.単純にデータ取得要求
-                        if (flgCapturing || ((msecCurrent - msecSendLast) > 2000))
+                        if (flgCaptureChanged || ((msecCurrent - msecSendLast) > 2000))
                         {
                             // Data is requested on the start edge and then again every 2000 ms.
                             _imble.Write("C:5");
@@ -285,14 +285,14 @@ namespace MDS7.Model
                         _tophz[_fftCh] = cal;
                         // Values below 4 are treated as 0, which disables the top Hz tick.
                         cal = 4 > cal ? 0 : cal;
-                        var f7_8Hz = cal / 10.0;
+                        var topHz = cal / 10.0;
 
                         //Top Hz
-                        Add(stocker, SensNo.MDS_TOPFQ_HZ_CH1 + _fftCh, _msecAdj, f7_8Hz, 0 < cal);
+                        Add(stocker, SensNo.MDS_TOPFQ_HZ_CH1 + _fftCh, _msecAdj, topHz, 0 < cal);
 
                         //注目波長
                         if (100 == cal || 78 == cal)
-                            Add(stocker, SensNo.MDS_ATTEN_HZ_CH1 + _fftCh, _msecAdj, f7_8Hz, true);
+                            Add(stocker, SensNo.MDS_ATTEN_HZ_CH1 + _fftCh, _msecAdj, topHz, true);
                         else
                             Add(stocker, SensNo.MDS_ATTEN_HZ_CH1 + _fftCh, _msecAdj, 0, false);
                     }

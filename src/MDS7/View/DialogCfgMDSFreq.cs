@@ -182,13 +182,13 @@ namespace MDS7.View
             if (0 < n && n < _tbs.Count())
             {
                 double v = TB.Value;
-                var Text = "x";
+                var text = "x";
                 // Negative steps are shown as a divisor. For example, -8 gives 2^(8/4) = 4, shown
                 // as "/4.0".
                 if (TB.Value < 0)
                 {
                     v = -v;
-                    Text = "/";
+                    text = "/";
                 }
                 v = System.Math.Pow(2, v / 4.0d);
                 // Above 9 the ratio is truncated to an integer. For example, 13 gives 2^3.25 ≈
@@ -197,13 +197,13 @@ namespace MDS7.View
                 if (9.0d < v)
                 {
                     v = (int)v;
-                    Text = Text + v.ToString();
+                    text = text + v.ToString();
                 }
                 else
                 {
-                    Text = Text + v.ToString("F1");
+                    text = text + v.ToString("F1");
                 }
-                _lbv[n].Text = Text;
+                _lbv[n].Text = text;
             }
         }
 
@@ -244,10 +244,10 @@ namespace MDS7.View
                     Track.Value = 0;
                 }
             }
-            foreach (var Tra in new[] { TB01Hz, TB02Hz, TB03Hz, TB04Hz, TB05Hz, TB06Hz })
+            foreach (var Track in new[] { TB01Hz, TB02Hz, TB03Hz, TB04Hz, TB05Hz, TB06Hz })
             {
                 // A value of -8 gives /4.0 on bands 1 to 6.
-                Tra.Value = (-2) * 4;
+                Track.Value = (-2) * 4;
             }
             this.EndUpdate();
         }
@@ -262,10 +262,10 @@ namespace MDS7.View
                     Track.Value = 0;
                 }
             }
-            foreach (var Tra in new[] { TB01Hz, TB02Hz, TB03Hz, TB04Hz, TB05Hz, TB06Hz })
+            foreach (var Track in new[] { TB01Hz, TB02Hz, TB03Hz, TB04Hz, TB05Hz, TB06Hz })
             {
                 // A value of -16 gives /16 on bands 1 to 6.
-                Tra.Value = (-4) * 4;
+                Track.Value = (-4) * 4;
             }
             this.EndUpdate();
         }
@@ -280,10 +280,10 @@ namespace MDS7.View
                     Track.Value = 0;
                 }
             }
-            foreach (var Tra in new[] { TB08Hz, TB09Hz, TB10Hz, TB11Hz, TB12Hz })
+            foreach (var Track in new[] { TB08Hz, TB09Hz, TB10Hz, TB11Hz, TB12Hz })
             {
                 // A value of 8 gives x4.0 on bands 8 to 12.
-                Tra.Value = 2 * 4;
+                Track.Value = 2 * 4;
             }
             this.EndUpdate();
         }
@@ -298,10 +298,10 @@ namespace MDS7.View
                     Track.Value = 0;
                 }
             }
-            foreach (var Tra in new[] { TB08Hz, TB09Hz, TB10Hz, TB11Hz, TB12Hz })
+            foreach (var Track in new[] { TB08Hz, TB09Hz, TB10Hz, TB11Hz, TB12Hz })
             {
                 // A value of 16 gives x16 on bands 8 to 12.
-                Tra.Value = 4 * 4;
+                Track.Value = 4 * 4;
             }
             this.EndUpdate();
         }
@@ -309,13 +309,13 @@ namespace MDS7.View
         private void BtnDefault_Click(object sender, System.EventArgs e)
         {
             // A fresh config supplies the default curve without touching the current one.
-            var P = new ClassConfig();
-            P.SetDefault();
+            var defaults = new ClassConfig();
+            defaults.SetDefault();
 
             this.BeginUpdate();
             for (int i = 1; i != _tbs.Count; i++)
             {
-                _tbs[i].Value = System.Math.Min(_tbs[i].Maximum, System.Math.Max(_tbs[i].Minimum, P.MDS7.FFTEq[i]));
+                _tbs[i].Value = System.Math.Min(_tbs[i].Maximum, System.Math.Max(_tbs[i].Minimum, defaults.MDS7.FFTEq[i]));
             }
             this.EndUpdate();
         }

@@ -464,8 +464,8 @@ namespace MDS7.View {
             TConfigMDS7 conf = _measure.Config.MDS7;
             // The watched sensor's enum name is the key for its data stack, and the tick uses that
             // stack for sound feedback.
-            string devNo = System.Enum.GetName(typeof(TDeviceMDS7.SensNo), conf.WatchFFT);
-            stackWatch = _measure.Stocker.GetStack(devNo);
+            string watchName = System.Enum.GetName(typeof(TDeviceMDS7.SensNo), conf.WatchFFT);
+            stackWatch = _measure.Stocker.GetStack(watchName);
 
             if (ucfCh1.Visible) {
                 ucfCh1.CaptureStart();

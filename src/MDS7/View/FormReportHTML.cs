@@ -34,16 +34,16 @@ namespace MDS7.View
 
         private void FormReportHTML_Load(object sender, EventArgs e)
         {
-            ClassBoundsSaver fs = new ClassBoundsSaver();
+            ClassBoundsSaver boundsSaver = new ClassBoundsSaver();
             // The form's Name is the key under which bounds are restored here and saved on
             // closing.
-            fs.LoadIni(Program.config.GetIniStorage(), Name, this);
+            boundsSaver.LoadIni(Program.config.GetIniStorage(), Name, this);
         }
 
         private void FormReportHTML_FormClosing(object sender, FormClosingEventArgs e)
         {
-            ClassBoundsSaver fs = new ClassBoundsSaver();
-            fs.SaveIni(Program.config.GetIniStorage(), Name, this);
+            ClassBoundsSaver boundsSaver = new ClassBoundsSaver();
+            boundsSaver.SaveIni(Program.config.GetIniStorage(), Name, this);
         }
 
         private void BtnPrint_Click(object sender, EventArgs e)

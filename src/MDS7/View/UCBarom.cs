@@ -21,7 +21,7 @@ namespace MDS7.View
         private ClassMeasure _measure;
         private List<long> _stageMsecs = new List<long>();
         private int _stageCount;
-        private ClassTickStack tickTopBand;
+        private ClassTickStack stackTopBand;
 
         /// <summary>
         /// コンストラクタ
@@ -71,7 +71,7 @@ namespace MDS7.View
             var suffix = "_CH" + ch;
 
 
-            tickTopBand = stocker.GetStack("MDS_TOPFQ_BAND" + suffix);
+            stackTopBand = stocker.GetStack("MDS_TOPFQ_BAND" + suffix);
 
             // Hz must match the keys MakeValueTimes returns for the top-band stack, or the band's
             // rate stays 0. Row order follows list order.
@@ -149,7 +149,7 @@ namespace MDS7.View
             {
                 // Each window is cut off at the current time, so a running stage counts only what
                 // has been recorded so far.
-                var rates = tickTopBand.MakeValueTimes(_stageMsecs[stage], Math.Min(msec, _stageMsecs[stage + 1]));
+                var rates = stackTopBand.MakeValueTimes(_stageMsecs[stage], Math.Min(msec, _stageMsecs[stage + 1]));
                 var t0 = _stageMsecs[stage];
                 var t1 = Math.Min(msec, _stageMsecs[stage + 1]);
                 // 割合の総和を求める

@@ -50,10 +50,10 @@ namespace MDS7.View
             // run.
             if (stack == null) return;
             stack.Visible = cbVisible.Checked;
-            foreach (string str in stack.SubCodes)
+            foreach (string subCode in stack.SubCodes)
             {
-                ClassTickStack stack = stocker.GetStack(str);
-                stack.Visible = cbVisible.Checked;
+                ClassTickStack subStack = stocker.GetStack(subCode);
+                subStack.Visible = cbVisible.Checked;
             }
         }
     }
