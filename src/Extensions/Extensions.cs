@@ -48,7 +48,7 @@ namespace Extensions
 		/// </summary>
 		public static T CloneDeep<T>(this T target)
 		{
-			object cln = null; ;
+			object cln = null;
 			using (var mstrm = new MemoryStream())
 			{
 				var formatter = new BinaryFormatter();
@@ -78,7 +78,7 @@ namespace Extensions
 			System.Runtime.InteropServices.HandleRef refHandle = new System.Runtime.InteropServices.HandleRef(ctrl, ctrl.Handle);
 			// Drawing stays off until EndUpdate is called, so every BeginUpdate needs a matching
 			// EndUpdate.
-			System.IntPtr intPtr = Win32API.SendMessage(refHandle, Win32API.WM_SETREDRAW, Win32API.Win32False, 0);
+			Win32API.SendMessage(refHandle, Win32API.WM_SETREDRAW, Win32API.Win32False, 0);
 		}
 
 		/// <summary>
@@ -88,7 +88,7 @@ namespace Extensions
 		public static void EndUpdate(this System.Windows.Forms.Control ctrl)
 		{
 			System.Runtime.InteropServices.HandleRef refHandle = new System.Runtime.InteropServices.HandleRef(ctrl, ctrl.Handle);
-			System.IntPtr intPtr = Win32API.SendMessage(refHandle, Win32API.WM_SETREDRAW, Win32API.Win32True, 0);
+			Win32API.SendMessage(refHandle, Win32API.WM_SETREDRAW, Win32API.Win32True, 0);
 			// Passing true also repaints child controls, which missed their updates while redraw
 			// was off.
 			ctrl.Invalidate(true);	// 再描画を促す

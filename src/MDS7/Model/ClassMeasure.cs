@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Text;
 using System.Diagnostics;
@@ -528,8 +527,6 @@ namespace MDS7.Model
         /// </summary>
         public bool Save()
         {
-            DateTime dt = MeasureDate;
-
             try
             {
                 string path = GetDataPath();
@@ -812,9 +809,6 @@ namespace MDS7.Model
                 // Requires _listStageMsecs to hold at least StageNames.Count + 1 boundaries, which
                 // SetStage provides for one or three spans.
                 Dictionary<int, long> dicTimes = ctss.MakeValueTimes(_listStageMsecs[i], _listStageMsecs[i + 1]);
-
-                long msecStage = _listStageMsecs[i];
-                long msecEnd = _listStageMsecs[i + 1];
 
                 long sumTime = 0;
                 long accTime = 0;

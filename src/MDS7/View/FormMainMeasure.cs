@@ -624,7 +624,6 @@ namespace MDS7.View {
             long iRemain;
             prevPassSec = iSec;
             // For example, 125400 ms gives "2 分 05 秒".
-            iSec = msec / 1000;
             iMin = iSec / 60;
             iRemain = iSec % 60;
             lblInfoPassTime2.Text = iMin.ToString() + " 分  " + iRemain.ToString("D2") + " 秒";

@@ -54,8 +54,6 @@ namespace MDS7.View
 
             _measure = measure;
 
-            ClassTickStocker stocker = _measure.Stocker;
-
             // The player is left stopped after setup, so playback starts only from TimerFreq.
             AxWMP.Ctlcontrols.pause();
             AxWMP.Ctlcontrols.stop();
