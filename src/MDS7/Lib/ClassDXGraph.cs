@@ -215,18 +215,18 @@ namespace MDS7.Lib
 		protected void DrawRedSlash()
 		{
 			if ( _resize ) { return; }
-			List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored> msecatic = new List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored>();
+			List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored> vertices = new List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored>();
 			Microsoft.DirectX.Direct3D.CustomVertex.PositionColored pos1 = new Microsoft.DirectX.Direct3D.CustomVertex.PositionColored();
 			pos1.Color = Color.FromArgb( 255, 128, 128, 128 ).ToArgb();
 			pos1.Z = 0;
 			pos1.Y =  -1;
 			pos1.X =  -1;
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 			pos1.X =  1;
 			pos1.Y =  1;
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 
-			_dxdev.DrawUserPrimitives( PrimitiveType.LineStrip, 1, msecatic.ToArray() );
+			_dxdev.DrawUserPrimitives( PrimitiveType.LineStrip, 1, vertices.ToArray() );
 
 		}
 
@@ -236,7 +236,7 @@ namespace MDS7.Lib
 		protected void DrawMsecBox( long msec_x1, long msec_x2, float pers = 0f)
 		{
 			if ( _resize ) { return; }
-			List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored> msecatic = new List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored>();
+			List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored> vertices = new List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored>();
 			Microsoft.DirectX.Direct3D.CustomVertex.PositionColored pos1 = new Microsoft.DirectX.Direct3D.CustomVertex.PositionColored();
 			float bottom2 = ( pers != 0 ) ? 0f : bottom;
 			pos1.Color = Color.FromArgb( 15, _foreColor ).ToArgb();
@@ -244,23 +244,23 @@ namespace MDS7.Lib
 			pos1.Y =  top;
 			pos1.X =  msec_x1;
 
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 			pos1.X =  msec_x2;
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 			pos1.Y =  bottom2;
 			pos1.X =  msec_x1;
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 			pos1.X =  msec_x2;
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 
 			pos1.Z =  -1;
 			pos1.X =  msec_x1;
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 			pos1.X =  msec_x2;
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 
 
-			_dxdev.DrawUserPrimitives( PrimitiveType.TriangleStrip, msecatic.Count() - 2, msecatic.ToArray() );
+			_dxdev.DrawUserPrimitives( PrimitiveType.TriangleStrip, vertices.Count() - 2, vertices.ToArray() );
 		}
 
 		// ------------------------------------------------------------------
@@ -278,7 +278,7 @@ namespace MDS7.Lib
 				DrawMsecBox( _msec_r, _msec_r_box, pers );
 			}
 
-			List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored> msecatic = new List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored>();
+			List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored> vertices = new List<Microsoft.DirectX.Direct3D.CustomVertex.PositionColored>();
 			Microsoft.DirectX.Direct3D.CustomVertex.PositionColored pos1 = new Microsoft.DirectX.Direct3D.CustomVertex.PositionColored();
 
 			// 目盛りの線を描く
@@ -309,13 +309,13 @@ namespace MDS7.Lib
 				pos1.X =  bar_msec;
 				pos1.Y =  top;
 
-				msecatic.Add( pos1 );
+				vertices.Add( pos1 );
 				pos1.Y =  bottom2;
-				msecatic.Add( pos1 );
+				vertices.Add( pos1 );
 
-				msecatic.Add( pos1 );
+				vertices.Add( pos1 );
 				pos1.Z =  -1;
-				msecatic.Add( pos1 );
+				vertices.Add( pos1 );
 			}
 			// テキストの描画
 			if ( _drawMsecText ) {
@@ -347,13 +347,13 @@ namespace MDS7.Lib
 				pos1.X =  msec;
 				pos1.Y =  top;
 
-				msecatic.Add( pos1 );
+				vertices.Add( pos1 );
 				pos1.Y =  bottom2;
-				msecatic.Add( pos1 );
+				vertices.Add( pos1 );
 
-				msecatic.Add( pos1 );
+				vertices.Add( pos1 );
 				pos1.Z =  -1;
-				msecatic.Add( pos1 );
+				vertices.Add( pos1 );
 
 			}
 
@@ -365,16 +365,16 @@ namespace MDS7.Lib
 			pos1.X =  _msec_limit;
 			pos1.Y =  top;
 
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 			pos1.Y =  bottom2;
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 			pos1.Z =  -1;
-			msecatic.Add( pos1 );
+			vertices.Add( pos1 );
 
 
-			_dxdev.DrawUserPrimitives( PrimitiveType.LineList, msecatic.Count() / 2, msecatic.ToArray() );
+			_dxdev.DrawUserPrimitives( PrimitiveType.LineList, vertices.Count() / 2, vertices.ToArray() );
 
 		}
 

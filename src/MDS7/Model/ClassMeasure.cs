@@ -783,8 +783,8 @@ namespace MDS7.Model
         {
             Dictionary<string, object> dic = new Dictionary<string, object>();
 
-            ClassTickStack ctss = Stocker.GetStack($"MDS_TOPFQ_BAND_CH{ch}");
-            if (ctss == null)
+            ClassTickStack stackTopBand = Stocker.GetStack($"MDS_TOPFQ_BAND_CH{ch}");
+            if (stackTopBand == null)
             {
                 // With no band stack for this channel, the dictionary stays empty, and every
                 // placeholder for it renders empty.
@@ -808,7 +808,7 @@ namespace MDS7.Model
             {
                 // Requires _listStageMsecs to hold at least StageNames.Count + 1 boundaries, which
                 // SetStage provides for one or three spans.
-                Dictionary<int, long> dicTimes = ctss.MakeValueTimes(_listStageMsecs[i], _listStageMsecs[i + 1]);
+                Dictionary<int, long> dicTimes = stackTopBand.MakeValueTimes(_listStageMsecs[i], _listStageMsecs[i + 1]);
 
                 long sumTime = 0;
                 long accTime = 0;
@@ -850,7 +850,7 @@ namespace MDS7.Model
                         accTime += lv;
                         deg2 = -360d * lv / sumTime;
 
-                        using (var brush = new SolidBrush(Color.FromArgb((int)(0xFF000000 | ctss.GetColor(pair.Key)))))
+                        using (var brush = new SolidBrush(Color.FromArgb((int)(0xFF000000 | stackTopBand.GetColor(pair.Key)))))
                             graphics.FillPie(brush, 0, 0, 100, 100, (float)deg, (float)deg2);
                     }
                     graphics.Dispose();

@@ -127,8 +127,8 @@ namespace MDS7.Model
             flgDisconnect = false;
             var msecCurrent = 0L;
             var msecSendLast = 0L;
-            var msecRecvFft = 0L;
-            bool readyCapture = false;
+            var msecLastRead = 0L;
+            bool flgCaptureLast = false;
             bool flgCaptureChanged = true;
             var sjisEnc = Encoding.GetEncoding(@"shift_jis");
 
@@ -144,21 +144,21 @@ namespace MDS7.Model
                     while (0 != recvCommands.Length)
                     {
                         //受信コマンド実行
-                        msecRecvFft = msecCurrent;
+                        msecLastRead = msecCurrent;
                         procCommand(recvCommands, _stocker, msecCurrent);
 
                         recvCommands = _imble.GetRecvString();
                     }
 
                     //2.キャプチャ状態の変更が行われたかどうか
-                    flgCaptureChanged = readyCapture != flgCapture;
+                    flgCaptureChanged = flgCaptureLast != flgCapture;
                     // flgCaptureChanged is true only on the pass where flgCapture changed, which
                     // marks a capture start or stop edge.
-                    readyCapture = flgCapture;
+                    flgCaptureLast = flgCapture;
 
                     //3.切断判定
                     flgDisconnect =
-                        (!_imble.IsEnabled || (readyCapture && ((msecCurrent - msecRecvFft) > 5000))
+                        (!_imble.IsEnabled || (flgCaptureLast && ((msecCurrent - msecLastRead) > 5000))
                     );
 
                     //4.計測
@@ -171,11 +171,11 @@ namespace MDS7.Model
                         // Sends stop and skips the request step, so no C:5 follows a stop on the
                         // same pass.
                         flgCapture = false;
-                        readyCapture = false;
+                        flgCaptureLast = false;
                         _imble.Write("C:0");
                         continue;
                     }
-                    if (readyCapture && !flgDisconnect)
+                    if (flgCaptureLast && !flgDisconnect)
                     {
                         //5-1.計測開始時
                         if (flgCaptureChanged)
@@ -183,7 +183,7 @@ namespace MDS7.Model
                             // Gain and equalizer are sent only on the start edge, and the receive
                             // timer restarts so the 5000 ms timeout counts from the start.
                             SendGainCommand();
-                            msecRecvFft = msecCurrent;
+                            msecLastRead = msecCurrent;
                         }
 
                         //5-2.単純にデータ取得要求

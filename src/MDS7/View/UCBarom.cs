@@ -367,14 +367,14 @@ namespace MDS7.View
 
             var W = DGridView.Columns[1].Width;
             var total = W;
-            var f = false;
+            var uneven = false;
             for (var c = 2; c < DGridView.ColumnCount; c++)
             {
                 total += DGridView.Columns[c].Width;
-                f = f || W != DGridView.Columns[c].Width;
+                uneven = uneven || W != DGridView.Columns[c].Width;
             }
 
-            if (f)
+            if (uneven)
             {
                 W = total / (DGridView.ColumnCount-1);
                 for (var c = 1; c < DGridView.ColumnCount; c++)

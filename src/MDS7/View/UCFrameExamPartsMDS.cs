@@ -316,27 +316,27 @@ namespace MDS7.View
             long msecPC = hsbMain.Value;
             foreach (string key in keyMain)
             {
-                var data = _dxg[key];
-                data.SetMSecRange(msecPC, msecPC + hsbMain.LargeChange);
-                data.SetMSecLimit(msec);
-                data.AsyncWork();
+                var graph = _dxg[key];
+                graph.SetMSecRange(msecPC, msecPC + hsbMain.LargeChange);
+                graph.SetMSecLimit(msec);
+                graph.AsyncWork();
             }
             foreach (string key in keySpAna)
             {
-                var data = _dxg[key];
+                var graph = _dxg[key];
                 // The spectrum graphs show the last 20 seconds, ending msecDelayOffset before now.
-                data.SetMSecRange(msec - 20000 - msecDelayOffset, msec - msecDelayOffset);
-                data.SetMSecLimit(msec - msecDelayOffset);
-                data.AsyncWork();
+                graph.SetMSecRange(msec - 20000 - msecDelayOffset, msec - msecDelayOffset);
+                graph.SetMSecLimit(msec - msecDelayOffset);
+                graph.AsyncWork();
             }
 
             {
                 // Only one of the three Sub graphs is redrawn per call, in turn, so each is
                 // refreshed every third tick.
-                var data = _dxg[keySub[toggleSub]];
-                data.SetMSecBox(msecPC, msecPC + hsbMain.LargeChange);
-                data.SetMSecLimit(msec);
-                data.AsyncWork();
+                var graph = _dxg[keySub[toggleSub]];
+                graph.SetMSecBox(msecPC, msecPC + hsbMain.LargeChange);
+                graph.SetMSecLimit(msec);
+                graph.AsyncWork();
             }
             toggleSub = (toggleSub + 1) % keySub.Count();
 
@@ -347,9 +347,9 @@ namespace MDS7.View
                 key += istg.ToString();
                 if (_dxg.ContainsKey(key))
                 {
-                    var data = _dxg[key];
-                    data.SetMSecLimit(msec - msecDelayOffset);
-                    data.AsyncWork();
+                    var graph = _dxg[key];
+                    graph.SetMSecLimit(msec - msecDelayOffset);
+                    graph.AsyncWork();
                 }
                 // Besides the current stage, one Barom graph per call is refreshed in rotation so
                 // graphs of other stages also get drawn; the check avoids doing the current one
@@ -357,9 +357,9 @@ namespace MDS7.View
                 if (key != keyBarom[toggleBarom])
                 {
                     key = keyBarom[toggleBarom];
-                    var data = _dxg[key];
-                    data.SetMSecLimit(msec - msecDelayOffset);
-                    data.AsyncWork();
+                    var graph = _dxg[key];
+                    graph.SetMSecLimit(msec - msecDelayOffset);
+                    graph.AsyncWork();
                 }
                 toggleBarom = (toggleBarom + 1) % keyBarom.Count();
             }
