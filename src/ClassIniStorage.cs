@@ -51,12 +51,12 @@ public class ClassIniStorage
 				if (line[0] == '[')
 				{
 					// A '[' line with no closing ']' falls through and is parsed as a key line.
-					var count = line.IndexOf(']', 1);
-					if (0 <= count)
+					var end = line.IndexOf(']', 1);
+					if (0 <= end)
 					{
 						// "[]" gives an empty section name, so the key lines after it are skipped
 						// by the check below.
-						section = line.Substring(1, count - 1);
+						section = line.Substring(1, end - 1);
 						if (!result.ContainsKey(section)) result.Add(section, new Dictionary<string, string>());
 						continue;
 					}
@@ -173,14 +173,14 @@ public class ClassIniStorage
 		{
 			if (_data.ContainsKey(section) && _data[section].ContainsKey(keyname))
 			{
-				var tmp = _data[section][keyname].Split('\t');
+				var items = _data[section][keyname].Split('\t');
 				// For string, the raw tab-split array is returned, including any empty entries.
-				if (typeof(T) == typeof(string)) return (dynamic)tmp;
+				if (typeof(T) == typeof(string)) return (dynamic)items;
 
 				var newlist = new List<T>();
 				if (typeof(T) == typeof(int))
 				{
-					foreach (var e in tmp)
+					foreach (var e in items)
 					{
 						var value = 0;
 						// Entries that fail to parse are dropped silently, so the list can be
@@ -190,7 +190,7 @@ public class ClassIniStorage
 				}
 				else if (typeof(T) == typeof(long))
 				{
-					foreach (var e in tmp)
+					foreach (var e in items)
 					{
 						var value = 0L;
 						if (long.TryParse(e, out value)) newlist.Add((dynamic)value);
@@ -204,7 +204,7 @@ public class ClassIniStorage
 
 		return defvalue;
 	}
-	public bool Write<T>(string section, string keyname, IEnumerable<T> defvalue)
+	public bool Write<T>(string section, string keyname, IEnumerable<T> value)
 	{
 		if (_data == null) LoadIni();
 
@@ -214,7 +214,7 @@ public class ClassIniStorage
 		}
 
 		var strlist = new List<string>();
-		foreach (var item in defvalue)
+		foreach (var item in value)
 		{
 			strlist.Add(item.ToString());
 		}
@@ -255,7 +255,7 @@ public class ClassIniStorage
 	/// </summary>
 	public bool Read(string section, string keyname, bool defvalue) { return Read(section, keyname, defvalue ? 1 : 0) != 0; }
 
-	public bool Write(string section, string keyname, string defvalue)
+	public bool Write(string section, string keyname, string value)
 	{
 		if (_data == null) LoadIni();
 
@@ -264,20 +264,20 @@ public class ClassIniStorage
 			_data.Add(section, new Dictionary<string, string>());
 		}
 
-		if (!_data[section].ContainsKey(keyname)) _data[section].Add(keyname, defvalue);
-		else _data[section][keyname] = defvalue;
+		if (!_data[section].ContainsKey(keyname)) _data[section].Add(keyname, value);
+		else _data[section][keyname] = value;
 
 		return true;
 	}
 
-	public bool Write(string section, string keyname, long defvalue)
+	public bool Write(string section, string keyname, long value)
 	{
-		return Write(section, keyname, defvalue.ToString());
+		return Write(section, keyname, value.ToString());
 	}
 
-	public bool Write(string section, string keyname, bool defvalue)
+	public bool Write(string section, string keyname, bool value)
 	{
-		return Write(section, keyname, defvalue ? "1" : "0");
+		return Write(section, keyname, value ? "1" : "0");
 	}
 
 	public Dictionary<string, string> ReadSections(string section)

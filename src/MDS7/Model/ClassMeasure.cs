@@ -943,18 +943,18 @@ namespace MDS7.Model
                     {
                         if (d.ContainsKey(str))
                         {
-                            var tmp = d[str];
+                            var value = d[str];
                             // Values must be either strings or Dictionary<string, object>. Any
                             // other type makes the cast fail, and the exception ends the
                             // replacement.
-                            if (tmp.GetType() == typeof(string))
+                            if (value.GetType() == typeof(string))
                             {
                                 str_result = (string)d[str];
                                 break;
                             }
                             else
                             {
-                                d = (Dictionary<string, object>)tmp;
+                                d = (Dictionary<string, object>)value;
                             }
                         }
                         else
